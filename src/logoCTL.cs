@@ -13,12 +13,12 @@ public class logoCTL : MonoBehaviour {
     public AudioClip paperSnd;
     // Use this for initialization
     private void Start () {
+        GS.Init();
         model_GV.bMusicIsOn = GS.getBool(GS.DB_BOOL_MUSIC_ON);
         model_GV.bSoundIsOn = GS.getBool(GS.DB_BOOL_SOUND_ON);
 
         model_GV.resetLocalizeFont();
 
-        GS.Init();
         Invoke("enableKeySound", 1f);
         Invoke("enableAppearSound", 2f);
     }

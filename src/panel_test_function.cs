@@ -53,6 +53,7 @@ public class panel_test_function : MonoBehaviour {
         slider_Wizard_Chi_FullValue.value=GS.getInt(GS.GV_INT_SKILL_NEED_CHI_WIZARD);
         sliderFunction_Wizard_Chi_FullValue();
 
+        ToggleSkillUseMonsterScore.isOn=GS.getBool(GS.GV_BOOL_SKILL_USE_MONSTER_SCORE);
         toggleFunctionSkillUseMonsterScore();
 
         slider_Fighter_SkillScore.value=GS.getInt(GS.DB_INT_CLASS_FIGHTER_SKILL_WEIGHT);
@@ -149,6 +150,16 @@ public class panel_test_function : MonoBehaviour {
     }
 
     public void toggleFunctionSkillUseMonsterScore() {
+        bool value=ToggleSkillUseMonsterScore.isOn;
+        GS.saveBool(value,GS.GV_BOOL_SKILL_USE_MONSTER_SCORE);
+
+        foreach(GameObject t in textAry01) {
+            t.SetActive(value);
+        }
+
+        slider_Fighter_SkillScore.gameObject.SetActive(value);
+        slider_Shaman_SkillScore.gameObject.SetActive(value);
+        slider_Wizard_SkillScore.gameObject.SetActive(value);
     }
 
     public void toggleFunctionWizardComboDecreaseChi() {

@@ -25,6 +25,12 @@ public class testGameController : MonoBehaviour {
 	}
 
 	public void spawnSlime() {
+		if(currentSlime!=null) {
+			DestroyObject(currentSlime.gameObject);
+		}
+		currentSlime = Instantiate(slimeArray[currentSlimeArrayIdx], slimeSpawnPoint).GetComponent<obj_slime>();
+		currentSlimeArrayIdx = (currentSlimeArrayIdx + 1) % slimeArray.Length;
+		setAnimatorParameter();
 	}
 
 	private void setAnimatorParameter() {

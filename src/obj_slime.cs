@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class obj_slime : MonoBehaviour {
+    public Animator myAnimator;
+}
