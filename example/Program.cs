@@ -65,7 +65,7 @@ static void look() {
                 Toggle tg => " isOn " + tg.isOn,
                 CanvasGroup cg => " alpha " + cg.alpha,
                 ParticleSystem ps => " particles " + ps.particleCount,
-                Animator a => " " + string.Join(" ", a.values.Select(v => v.Key + "=" + v.Value)),
+                Animator a when a.values != null => " " + string.Join(" ", a.values.Select(v => v.Key + "=" + v.Value)),
                 _ => ""
             };
         }
