@@ -57,14 +57,12 @@ public class obj_loading_screen : MonoBehaviour {
             float xPos = Mathf.Lerp(slimeOriginal.position.x, slimeTarget.position.x, 1 - displayDelayTime / delayTime);
             loadingSlime.position = new Vector2(xPos, loadingSlime.position.y);
 
-            float loadingValue = Mathf.Lerp(0, 1, 1-displayDelayTime /delayTime);
-            loadingbar.value = loadingValue;
+            loadingbar.value = Mathf.Lerp(0, 1, 1-displayDelayTime /delayTime);
 
             yield return null;
         }
 
-        float xPos_2 = slimeTarget.position.x;
-        loadingSlime.position = new Vector2(xPos_2, loadingSlime.position.y);
+        loadingSlime.position = new Vector2(slimeTarget.position.x, loadingSlime.position.y);
 
         loadingbar.value = 1;
         AO.allowSceneActivation = true;
