@@ -16,8 +16,8 @@ public class clickEffect : MonoBehaviour {
         if (Input.GetMouseButtonDown(0) && Time.timeScale!=0) {
             GameObject clickEffectObj = getClickEffectFromPool();
 
-            Vector3 temp = transform.worldToLocalMatrix.MultiplyPoint(Camera.main.ScreenToWorldPoint(Input.mousePosition));
-            Vector3 mousePos = new Vector3(temp.x, temp.y, 0);
+            Vector3 localPos = transform.worldToLocalMatrix.MultiplyPoint(Camera.main.ScreenToWorldPoint(Input.mousePosition));
+            Vector3 mousePos = new Vector3(localPos.x, localPos.y, 0);
 
             clickEffectObj.GetComponent<obj_click_effect>().setupMove(mousePos);
         }     
